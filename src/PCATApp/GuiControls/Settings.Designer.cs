@@ -103,7 +103,6 @@ namespace PCATApp.GuiControls
             this.ButtonProtDisable.TabIndex = 90;
             this.ButtonProtDisable.Text = "DISABLE";
             this.ButtonProtDisable.UseVisualStyleBackColor = false;
-            this.ButtonProtDisable.Visible = false;
             this.ButtonProtDisable.Click += new System.EventHandler(this.ProtocoloLogging);
             // 
             // ComboBoxProtocols
@@ -116,7 +115,6 @@ namespace PCATApp.GuiControls
             this.ComboBoxProtocols.Name = "ComboBoxProtocols";
             this.ComboBoxProtocols.Size = new System.Drawing.Size(419, 23);
             this.ComboBoxProtocols.TabIndex = 89;
-            this.ComboBoxProtocols.Visible = false;
             // 
             // ButtonProtEnable
             // 
@@ -130,7 +128,6 @@ namespace PCATApp.GuiControls
             this.ButtonProtEnable.TabIndex = 88;
             this.ButtonProtEnable.Text = "ENABLE";
             this.ButtonProtEnable.UseVisualStyleBackColor = false;
-            this.ButtonProtEnable.Visible = false;
             this.ButtonProtEnable.Click += new System.EventHandler(this.ProtocoloLogging);
             // 
             // LabelProtocols
@@ -144,7 +141,6 @@ namespace PCATApp.GuiControls
             this.LabelProtocols.Size = new System.Drawing.Size(59, 14);
             this.LabelProtocols.TabIndex = 87;
             this.LabelProtocols.Text = "Protocols";
-            this.LabelProtocols.Visible = false;
             // 
             // ButtonFuncEnable
             // 
@@ -260,7 +256,6 @@ namespace PCATApp.GuiControls
             this.LabelProtocolLogging.Size = new System.Drawing.Size(116, 14);
             this.LabelProtocolLogging.TabIndex = 74;
             this.LabelProtocolLogging.Text = "Protocol Logging";
-            this.LabelProtocolLogging.Visible = false;
             // 
             // qcSeparator1
             // 
@@ -269,7 +264,6 @@ namespace PCATApp.GuiControls
             this.qcSeparator1.Orientation = Talvavan.ObviroControls.ControlUtils.OrientationType.Horizontal;
             this.qcSeparator1.Size = new System.Drawing.Size(419, 10);
             this.qcSeparator1.TabIndex = 73;
-            this.qcSeparator1.Visible = false;
             // 
             // LabelLogSettings
             // 

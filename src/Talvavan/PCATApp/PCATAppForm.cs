@@ -660,7 +660,6 @@ namespace Talvavan.PCATApp
             this.ButtonEDL.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.ButtonEDL.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.ButtonEDL.UseVisualStyleBackColor = false;
-            this.ButtonEDL.Visible = false;
             this.ButtonEDL.Click += new System.EventHandler(this.ForceDeviceToEDL);
             // 
             // ButtonRebootDevice
@@ -1306,6 +1305,20 @@ namespace Talvavan.PCATApp
             this.TopMost = false;
             this.Refresh();
             this.ShowInTaskbar = true;
+        }
+
+        /// <summary>
+        /// Adds the Help menu's Send Feedback item, records this window in the instance registry
+        /// and, in silent mode, starts the silent connect for the command line.
+        /// </summary>
+        private void PCATAppForm_Shown(object sender, EventArgs e)
+        {
+            AddMenuStripItem(this.MenuStripHelp, PCATAppMenuStrip.SendFeedback, global::PCATApp.Properties.Resources.feedback_fff);
+            InstanceController.InstanceController.UpdateWindowHandle(this.Handle);
+            if (this.cliManager.executionMode == ExecutionMode.Silent)
+            {
+                DeviceCallbackServices.OnDataReceived?.Invoke();
+            }
         }
 
         private void OnEfsReadyEvent(string message)
@@ -2322,10 +2335,9 @@ namespace Talvavan.PCATApp
                     if (crashStatus)
                     {
                         this.ActivityLog("Successfully crashed the device - " + device.Description + ":[" + device.ChipName + "], waiting for the device to enter crash state", "STATUS", false);
-                        // After a successful crash command, this waits for the device to report
-                        // MEMORYDUMP. The log message reads the limit passed as msTimeout as 90
-                        // seconds.
-                        if (await Utils.ExecuteAsTaskAsync(() => DeviceManagerService.WaitForDeviceMode(device, DeviceMode.MEMORYDUMP, msTimeout: 90)) == false)
+                        // After a successful crash command, this waits up to 90 seconds for the
+                        // device to report MEMORYDUMP.
+                        if (await Utils.ExecuteAsTaskAsync(() => DeviceManagerService.WaitForDeviceMode(device, DeviceMode.MEMORYDUMP, msTimeout: 90 * 1000)) == false)
                         {
                             this.ActivityLog("Even after 90 seconds, device - " + device.Description + ":[" + device.ChipName + "], not found in crash", "ERROR", false);
                         }

@@ -417,6 +417,8 @@ namespace Talvavan.PCATApp.GuiControls
             }
             else
             {
+              ConnectedRow = dataGridDevices.SelectedRows[0];
+              DeviceManager.ConnectDevice(device);
               dataGridDevices.ClearSelection();
               return;
             }
@@ -448,6 +450,8 @@ namespace Talvavan.PCATApp.GuiControls
       {
         //here deviceType is modified as a flag to indicate a sleep reset is required on a device disconnect
         device.PidSupport = false;
+        DeviceManager.DisconnectDevice(device);
+        ConnectedRow = null;
         dataGridDevices.ClearSelection();
       }
     }
