@@ -59,7 +59,7 @@ namespace PCATApp.Tests
         }
 
         [Fact]
-        public void AnotherInstancesDeviceIsGreyedAndItsWindowHandsOverTheCommandLine()
+        public void InstancesSeeEachOthersDevicesAndWindows()
         {
             string registry = "PCAT_TEST_" + Process.GetCurrentProcess().Id;
             Assert.True(Instances.Init(registry));
@@ -94,6 +94,10 @@ namespace PCATApp.Tests
             Assert.Equal(4098, form.cliManager.commandLineArguments.DeviceHandle);
             Pump(() => AddOnOpened(form), 40000);
             Assert.Contains("STATUS    Device - 0x1002 connected successfully", ActivityText(form));
+            using (Process second = ChildProgram.Start($"find {registry} 4098"))
+            {
+                Assert.Equal(form.Handle.ToString(), second.StandardOutput.ReadLine());
+            }
         }
 
         [Fact]

@@ -171,13 +171,15 @@ namespace PCATApp.Tests
             {
                 Click(form, "ButtonCrashDevice");
                 Pump(() => Connected.DeviceMode == DeviceMode.MEMORYDUMP && Field<Control>(form, "pluginCtrlForm") != null);
-                Pump(() => ActivityText(form).Contains("STATUS    Successfully crashed the device - Plain Reference Device:[SM6375], waiting for the device to enter crash state"));
+                Assert.Contains("STATUS    Successfully crashed the device - Plain Reference Device:[SM6375], waiting for the device to enter crash state", ActivityText(form));
+                Assert.DoesNotContain("not found in crash", ActivityText(form));
                 Assert.Equal("CrashCollectionControl", Field<Control>(form, "pluginCtrlForm").GetType().Name);
                 Pump(() => Field<Control>(form, "PanelPlugins").Controls.Cast<Control>().Single(c => c.Enabled).Text == "Crash Collection");
 
-                Pump(() => Field<Control>(form, "ButtonCrashDevice").Enabled);
-                Click(form, "ButtonCrashDevice");
-                Pump(() => ActivityText(form).Contains("ERROR     Device - Plain Reference Device, DeviceMode - MEMORYDUMP, not crashing the device"));
+                Click(form, "ButtonEDL");
+                Pump(() => Connected.DeviceMode == DeviceMode.EDL);
+                Call(form, "ButtonCrashDevice_Click", null, System.EventArgs.Empty);
+                Pump(() => ActivityText(form).Contains("ERROR     Device - Plain Reference Device, DeviceMode - EDL, not crashing the device"));
             }
         }
 

@@ -277,6 +277,7 @@ namespace PCATApp.Tests
     /// <summary>
     /// The test assembly is also a program, for the tests that need another process:
     ///   hold REGISTRY DEVICE WINDOW  registers as a running PCAT instance holding a device;
+    ///   find REGISTRY DEVICE         prints the window of the instance holding the device;
     ///   run [--crash] ARGS...        runs PCATApp's own start (Program.Main) with the arguments,
     ///                                printing and accepting each message window; --crash hands
     ///                                the window a malformed WM_COPYDATA.
@@ -293,6 +294,12 @@ namespace PCATApp.Tests
                 Talvavan.PCATApp.InstanceController.InstanceController.UpdateDeviceHandle(long.Parse(args[2]));
                 Console.WriteLine("ready");
                 Thread.Sleep(Timeout.Infinite);
+            }
+            if (args[0] == "find")
+            {
+                Talvavan.PCATApp.InstanceController.InstanceController.Init(args[1]);
+                Console.WriteLine(Talvavan.PCATApp.InstanceController.InstanceController.FindWindowHandle(long.Parse(args[2])));
+                return;
             }
             bool crash = args.Length > 1 && args[1] == "--crash";
             new Thread(() => WatchProgram(crash)) { IsBackground = true }.Start();

@@ -8,6 +8,7 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Talvavan.Logging;
 
@@ -21,6 +22,7 @@ namespace Common
     public class DeviceManagerClient : IDisposable
     {
         private const int WatchIntervalMs = 1000;
+        private const int CrashDelayMs = 500;
 
         private readonly string devicesFile;
         private readonly Dictionary<long, DeviceInfo> devices = new Dictionary<long, DeviceInfo>();
@@ -79,7 +81,10 @@ namespace Common
         /// </summary>
         public Response forceToEdl(long deviceHandle) => ChangeMode(deviceHandle, "EDL", true);
 
-        public Response forceCrash(long deviceHandle) => ChangeMode(deviceHandle, "MEMORYDUMP", true);
+        /// <summary>
+        /// The device enters its memory dump a moment after the command, as a crashing device does.
+        /// </summary>
+        public Response forceCrash(long deviceHandle) => ChangeMode(deviceHandle, "MEMORYDUMP", true, CrashDelayMs);
 
         public Response retryDiagAccess(long deviceHandle)
         {
@@ -109,7 +114,7 @@ namespace Common
             watcher.Dispose();
         }
 
-        private Response ChangeMode(long deviceHandle, string mode, bool needsDiag)
+        private Response ChangeMode(long deviceHandle, string mode, bool needsDiag, int delayMs = 0)
         {
             DeviceInfo device = FindDevice(deviceHandle);
             if (device == null)
@@ -120,9 +125,21 @@ namespace Common
             {
                 return Failed($"No DIAG protocol on device - {device.Description}");
             }
+            if (delayMs == 0)
+            {
+                SetMode(device, mode);
+            }
+            else
+            {
+                Task.Delay(delayMs).ContinueWith(delay => SetMode(device, mode));
+            }
+            return new Response();
+        }
+
+        private void SetMode(DeviceInfo device, string mode)
+        {
             device.Mode = mode;
             Raise(() => DeviceEvent?.Invoke(DeviceEventType.ModeChanged, device));
-            return new Response();
         }
 
         private static Response Failed(string error)
