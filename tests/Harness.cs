@@ -172,12 +172,6 @@ namespace PCATApp.Tests
             }
         }
 
-        protected static void Pump(int ms)
-        {
-            Stopwatch waited = Stopwatch.StartNew();
-            Pump(() => waited.ElapsedMilliseconds >= ms);
-        }
-
         public virtual void Dispose()
         {
             PCATAppForm.DisposeQutsClient();

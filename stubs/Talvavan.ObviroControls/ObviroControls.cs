@@ -196,37 +196,18 @@ namespace Talvavan.ObviroControls
         }
     }
 
-    /// <summary>
-    /// A text box that, when validation is asked for, is tinted while it is empty.
-    /// </summary>
     public class QcTextbox : TextBox
     {
         public bool IsTextValidationRequired { get; set; }
-
-        protected override void OnTextChanged(System.EventArgs e)
-        {
-            BackColor = IsTextValidationRequired && string.IsNullOrWhiteSpace(Text) ? Color.MistyRose : SystemColors.Window;
-            base.OnTextChanged(e);
-        }
     }
 
     public class QcRichTextBox : RichTextBox
     {
-        public QcRichTextBox()
-        {
-        }
-
         public QcRichTextBox(IContainer container)
         {
             container.Add(this);
         }
 
         public bool IsTextValidationRequired { get; set; }
-
-        protected override void OnTextChanged(System.EventArgs e)
-        {
-            BackColor = IsTextValidationRequired && string.IsNullOrWhiteSpace(Text) ? Color.MistyRose : SystemColors.Window;
-            base.OnTextChanged(e);
-        }
     }
 }

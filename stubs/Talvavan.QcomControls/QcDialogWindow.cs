@@ -43,7 +43,9 @@ namespace Talvavan.QcomControls
 
             var titleBar = new QcPanel { Dock = DockStyle.Top, Height = 28 };
             titleBar.Controls.Add(new QcLabel { Text = title, FontType = QcomFontType.BOLD, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft });
-            titleBar.Controls.Add(new Button { Text = "X", DialogResult = DismissResult, FlatStyle = FlatStyle.Flat, Dock = DockStyle.Right, Width = 30, TabStop = false });
+            var closeBox = new Button { Text = "X", DialogResult = DismissResult, FlatStyle = FlatStyle.Flat, Dock = DockStyle.Right, Width = 30, TabStop = false };
+            titleBar.Controls.Add(closeBox);
+            CancelButton = closeBox;
             Controls.Add(titleBar);
             Controls.Add(new QcLabel { Text = message, FontType = QcomFontType.Normal, Location = new Point(15, 40), Size = new Size(390, 100) });
             for (int i = 0; i < results.Length; i++)
@@ -85,16 +87,6 @@ namespace Talvavan.QcomControls
             {
                 return dialog.ShowDialog();
             }
-        }
-
-        protected override bool ProcessDialogKey(Keys keyData)
-        {
-            if (keyData == Keys.Escape)
-            {
-                DialogResult = DismissResult;
-                return true;
-            }
-            return base.ProcessDialogKey(keyData);
         }
 
         /// <summary>
