@@ -21,25 +21,35 @@ namespace PCATApp.Tests
         [Fact]
         public void SilentModeConnectsTheDeviceAndOpensTheAddOn()
         {
-            PCATAppForm form = StartForm(NewCli("-DeviceHandle", "0x1002", "-PluginName", "Crash Collection"), licensedAddOns: "Crash Collection");
+            // The silent connect runs on a worker thread: the window is only touched on its own.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                PCATAppForm form = StartForm(NewCli("-DeviceHandle", "0x1002", "-PluginName", "Crash Collection"), licensedAddOns: "Crash Collection");
 
-            Pump(() => AddOnOpened(form), 40000);
-            Assert.Contains("STATUS    Device - 0x1002 connected successfully", ActivityText(form));
-            Assert.Equal("Plain Reference Device [SM6375]", Label(form, "LabelDeviceDescription"));
-            Assert.Equal("         Crash Collection", Label(form, "LabelPluginViewer"));
+                Pump(() => AddOnOpened(form), 40000);
+                Stopwatch settled = Stopwatch.StartNew();
+                Pump(() => settled.ElapsedMilliseconds > 1000);
+                Assert.Contains("STATUS    Device - 0x1002 connected successfully", ActivityText(form));
+                Assert.DoesNotContain("Unhandled exception", ActivityText(form));
+                Assert.Equal(StartCloseReason.NORMAL_CLOSE, form.closeReason);
+                Assert.Equal("Plain Reference Device [SM6375]", Label(form, "LabelDeviceDescription"));
+                Assert.Equal("         Crash Collection", Label(form, "LabelPluginViewer"));
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]
-        public void SilentModeWithAnUnknownDeviceShowsTheDeviceNotFoundDialog()
+        public void ProgramEndsAfterTheDeviceNotFoundDialogInSilentMode()
         {
-            using (var dialogs = new Dialogs(Dialogs.Answer(DialogResult.OK)))
-            {
-                PCATAppForm form = StartForm(NewCli("-DeviceHandle", "0x7777", "-PluginName", "Crash Collection"));
-                Pump(() => dialogs.Done, 60000);
-                Assert.Contains("ERROR     Failed to connect the device - 0x7777, Error - PCATApp doesnot recognize QUTS device handle - 0x7777", ActivityText(form));
-                Assert.Equal("Error | Device handle - 0x7777 not found. Please verify the device in QUTSStatus", dialogs.Texts.Single());
-                Assert.Equal(StartCloseReason.DEVICE_NOT_FOUND, form.closeReason);
-            }
+            var (output, log, _) = ChildProgram.Run("run -DeviceHandle 0x7777 -PluginName \"Crash Collection\"");
+
+            Assert.Contains("[UI] ERROR - Failed to connect the device - 0x7777, Error - PCATApp doesnot recognize QUTS device handle - 0x7777", log);
+            Assert.Contains("DIALOG: Error | Device handle - 0x7777 not found. Please verify the device in QUTSStatus", output);
+            Assert.Contains("**************** Closing Application Name", log);
         }
 
         [Fact]
@@ -50,12 +60,28 @@ namespace PCATApp.Tests
 
             bool connected = false;
             string error = null;
-            var connecting = System.Threading.Tasks.Task.Run(() => connected = picker.ConnectDevice(4097, 8194, out error));
-            Pump(() => connecting.IsCompleted, 30000);
+            // The automation call comes from a worker thread: the grid is only touched on its own.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                var connecting = System.Threading.Tasks.Task.Run(() => connected = picker.ConnectDevice(4097, 8194, out error));
+                Pump(() => connecting.IsCompleted, 30000);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
 
             Assert.True(connected, error);
             Assert.Equal("SDX75", DeviceManager.Instance.GetConnectedDevice().ChipName);
             Assert.Equal("Fusion Reference Device [SDX75]", Label(form, "LabelDeviceDescription"));
+
+            // The server's fully-connected event connects its device without holding up the window.
+            QutsDevice plain = DeviceManager.Devices.First(d => d.DeviceHandle == 4098);
+            Stopwatch handled = Stopwatch.StartNew();
+            DeviceManager.Instance.TriggerQutsEvent(QutsRefreshStatus.DEVICE_FULLY_CONNECTED, new QutsEventArgs(plain, QutsRefreshStatus.DEVICE_FULLY_CONNECTED, plain.Protocols.First(), null));
+            Assert.InRange(handled.ElapsedMilliseconds, 0, 2000);
+            Pump(() => DeviceManager.Instance.GetConnectedDevice() == plain, 30000);
         }
 
         [Fact]

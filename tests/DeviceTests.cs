@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Talvavan.CommonUtils;
@@ -38,6 +39,13 @@ namespace PCATApp.Tests
             Pump(() => Grid(form).Rows.Count == 1);
             WriteDevices();
             Pump(() => Grid(form).Rows.Count == 2 && (string)Row(form, "Plain Reference Device").Cells[2].Value == "SM6375");
+
+            // A device whose one chip name came before its row shows that name and can be selected.
+            var early = new QutsDevice { DeviceHandle = 4101, Description = "Early Protocol Device", ChipNames = new List<string> { "SM8250" } };
+            DeviceManager.Instance.TriggerQutsEvent(QutsRefreshStatus.DEVICE_AVAILABLE, new QutsEventArgs(early, QutsRefreshStatus.DEVICE_AVAILABLE, null, null));
+            Assert.Equal("SM8250", Row(form, "Early Protocol Device").Cells[2].Value);
+            Row(form, "Early Protocol Device").Selected = true;
+            Assert.True(Field<Button>(Field<Control>(form, "deviceSelectionCtrl"), "ButtonConnect").Enabled);
         }
 
         [Fact]
@@ -60,6 +68,25 @@ namespace PCATApp.Tests
             Assert.Null(Connected);
             Assert.Equal(Color.Orange, Field<Control>(form, "LabelDeviceDescription").ForeColor);
             Assert.DoesNotContain(new[] { "ButtonRebootDevice", "ButtonEDL", "ButtonCrashDevice" }, b => Field<Control>(form, b).Enabled);
+
+            // A server event clears the selection and leaves CONNECT enabled: pressing it connects nothing.
+            Row(form, "Plain Reference Device").Selected = true;
+            WriteDevices(devices => Device(devices, 4097)["Mode"] = "EDL");
+            Pump(() => Grid(form).SelectedRows.Count == 0);
+            Assert.True(Field<Button>(picker, "ButtonConnect").Enabled);
+            var context = new ThrownContext();
+            SynchronizationContext windowContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                Field<Button>(picker, "ButtonConnect").PerformClick();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(windowContext);
+            }
+            Assert.Empty(context.Thrown);
+            Assert.Null(Connected);
 
             Field<Button>(picker, "ButtonCancel").PerformClick();
             Assert.False(picker.Visible);
@@ -223,6 +250,9 @@ namespace PCATApp.Tests
             var settings = form.Settings;
             Forms.Add(settings);
             settings.Show();
+            var exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+            Call(settings, "Settings_FormClosing", settings, exit);
+            Assert.False(exit.Cancel);
             Field<Button>(settings, "ButtonFuncEnable").PerformClick();
             Field<Button>(settings, "ButtonProtEnable").PerformClick();
             Assert.Contains("ERROR     Device State == DISCONNECTED, Functional area logging not not allowed", ActivityText(form));

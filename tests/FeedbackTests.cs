@@ -81,6 +81,9 @@ namespace PCATApp.Tests
             var feedback = new SendFeedback(form);
             Forms.Add(feedback);
             feedback.Show();
+            var exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+            Call(feedback, "CloseSendfeedForm", feedback, exit);
+            Assert.False(exit.Cancel);
 
             feedback.TextboxIssueTitle.Text = "Title";
             Assert.False(feedback.ButtonSubmit.Enabled);

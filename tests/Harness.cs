@@ -184,6 +184,26 @@ namespace PCATApp.Tests
     }
 
     /// <summary>
+    /// Keeps what an async void handler throws, which Mono's window context drops unseen.
+    /// </summary>
+    public sealed class ThrownContext : SynchronizationContext
+    {
+        public readonly List<Exception> Thrown = new List<Exception>();
+
+        public override void Post(SendOrPostCallback callback, object state)
+        {
+            try
+            {
+                callback(state);
+            }
+            catch (Exception ex)
+            {
+                Thrown.Add(ex);
+            }
+        }
+    }
+
+    /// <summary>
     /// Handles the modal windows that open while it runs, on the UI thread: each handler in turn
     /// gets the topmost one and says whether it is done with it (false: offer it again). A handler
     /// may open another modal window, which the next handler gets. Message window texts are kept.

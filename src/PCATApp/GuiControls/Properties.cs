@@ -69,8 +69,9 @@ namespace PCATApp.GuiControls
 
         private void Settings_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closes from code or the system are cancelled; only user-initiated closes go through.
-            if (e.CloseReason!=CloseReason.UserClosing)
+            // Closes with no reason are cancelled; the user, the owner form, the application's exit
+            // and the system's shutdown close it.
+            if (e.CloseReason==CloseReason.None)
             {
                e.Cancel = true;
             }

@@ -3,6 +3,7 @@ using System;
 using System.Text;
 using System.Linq;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Talvavan.Logging;
@@ -175,22 +176,22 @@ namespace PCATApp.GuiControls
                 this.Opacity = 0;
 
                 // Copies the screen area under the workbench's bounds, not the window itself.
-                // Anything on top of it is captured too.
-                Bitmap bm = new Bitmap(width, height);
+                // Anything on top of it is captured too. Both are released however it ends.
+                using (Bitmap bm = new Bitmap(width, height))
+                using (Graphics g = Graphics.FromImage(bm))
+                {
+                    //Take screenshot
+                    g.CopyFromScreen(rect.X, rect.Y, 0, 0, rect.Size, CopyPixelOperation.SourceCopy);
 
-                Graphics g = Graphics.FromImage(bm);
+                    // The name carries a timestamp down to the second, e.g.
+                    // Screenshot_20240101_093015.jpg in the PCAT temp folder.
+                    String fileName = Path.Combine(Constants.PcatTempFolder(),
+                                      "Screenshot_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".jpg");
 
-                //Take screenshot
-                g.CopyFromScreen(rect.X, rect.Y, 0, 0, rect.Size, CopyPixelOperation.SourceCopy);
+                    bm.Save(fileName, ImageFormat.Jpeg);
 
-                // The name carries a timestamp down to the second, e.g.
-                // Screenshot_20240101_093015.jpg in the PCAT temp folder.
-                String fileName = Path.Combine(Constants.PcatTempFolder(),
-                                  "Screenshot_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".jpg");
-
-                bm.Save(fileName);
-
-                AttachmentTable.Rows.Add(this.CreateRow(new FileInfo(fileName), AttachmentTable.Rows.Count + 1));
+                    AttachmentTable.Rows.Add(this.CreateRow(new FileInfo(fileName), AttachmentTable.Rows.Count + 1));
+                }
             }
             catch (Exception ex)
             {
@@ -363,7 +364,7 @@ namespace PCATApp.GuiControls
             {
                 // Reads every row's file from disk when the ticket is sent, not when it is
                 // attached. A file that has been moved or deleted throws. Files read before that
-                // point are still returned, and the rest are skipped.
+                // point are still returned, the rest are skipped, and the activity log says so.
                 this.AttachmentTable.Rows.Cast<DataGridViewRow>().ToList().ForEach(row =>
                 {
                     FileInfo file = (FileInfo)row.Tag;
@@ -396,6 +397,7 @@ namespace PCATApp.GuiControls
             {
                 //Log exception
                 Logger.LogException(ex);
+                LogActivityLog("Failed to attach files, Error - " + ex.Message, "ERROR");
             }
             return fileAttachments;
         }
@@ -418,9 +420,9 @@ namespace PCATApp.GuiControls
 
         private void CloseSendfeedForm(object sender, FormClosingEventArgs e)
         {
-            // Only closes the user starts go through. Other reasons, such as the owner form
-            // closing or the system shutting down, are cancelled here.
-            if (e.CloseReason != CloseReason.UserClosing)
+            // Closes with no reason are cancelled here. The user, the owner form closing, the
+            // application's exit and the system shutting down close it.
+            if (e.CloseReason == CloseReason.None)
             {
                 e.Cancel = true;
             }

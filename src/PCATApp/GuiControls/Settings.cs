@@ -141,9 +141,9 @@ namespace PCATApp.GuiControls
 
         private void Settings_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Only a close started by the user is allowed; every other close reason is cancelled,
-            // so the dialog outlives those requests.
-            if (e.CloseReason != CloseReason.UserClosing)
+            // A close with no reason is cancelled, so the dialog outlives it; the user, the owner
+            // form, the application's exit and the system's shutdown close it.
+            if (e.CloseReason == CloseReason.None)
             {
                 e.Cancel = true;
             }

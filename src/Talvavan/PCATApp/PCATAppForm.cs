@@ -1328,7 +1328,8 @@ namespace Talvavan.PCATApp
 
         /// <summary>
         /// The connect sequence runs on a pool thread so the message loop stays responsive.
-        /// ActivityLog and FirePluginClickEvent marshal back to the UI thread themselves.
+        /// ActivityLog and FirePluginClickEvent marshal back to the UI thread themselves; the
+        /// silent connect invokes the window's own calls there.
         /// </summary>
         private async void OnDataReceived()
         {
@@ -1350,7 +1351,7 @@ namespace Talvavan.PCATApp
                 if (string.IsNullOrWhiteSpace(this.cliManager.commandLineArguments.PluginName))
                 {
                     this.ActivityLog("Undefined PCATApp commandline argument: PluginName", "ERROR");
-                    this.Close();
+                    this.Invoke(new MethodInvoker(this.Close));
                     return;
                 }
                 else
@@ -1373,14 +1374,17 @@ namespace Talvavan.PCATApp
                     if (FirePluginClickEvent(this.cliManager.commandLineArguments.PluginName) == false)
                     {
                         this.ActivityLog("Plugin Name - " + this.cliManager.commandLineArguments.PluginName + " not found in PCATApp", "ERROR");
-                        this.Close();
+                        this.Invoke(new MethodInvoker(this.Close));
                         Program.OnProcessExit();
                     }
-                    if (WindowState == FormWindowState.Minimized) WindowState = FormWindowState.Normal;
-                    this.TopMost = true;
-                    this.Activate();
-                    this.Focus();
-                    this.TopMost = false;
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        if (WindowState == FormWindowState.Minimized) WindowState = FormWindowState.Normal;
+                        this.TopMost = true;
+                        this.Activate();
+                        this.Focus();
+                        this.TopMost = false;
+                    }));
                 }
                 else
                 {
@@ -1395,7 +1399,7 @@ namespace Talvavan.PCATApp
                         this.closeReason = Talvavan.CommonUtils.StartCloseReason.PROTOCOL_NOT_FOUND;
                     }
 
-                    this.Close();
+                    this.Invoke(new MethodInvoker(this.Close));
                 }
             }
             catch(Exception ex)
@@ -1404,7 +1408,7 @@ namespace Talvavan.PCATApp
                 this.ActivityLog("Unhandled exception has occured in PCATApp, failed to open plugin " + 
                     this.cliManager.commandLineArguments.PluginName, "STATUS");
                 this.closeReason = Talvavan.CommonUtils.StartCloseReason.ODL_AND_OTHER_ERRORS;
-                this.Close();
+                this.Invoke(new MethodInvoker(this.Close));
             }
         }
 
@@ -1568,12 +1572,12 @@ namespace Talvavan.PCATApp
                     this.ButtonCrashDevice.Enabled = (e.Device.DeviceMode == DeviceMode.NORMAL) ? true : false;
 
                     // Any mode other than MEMORYDUMP re-enables the plugin buttons that
-                    // OnMemoryDumpStated disabled.
+                    // OnMemoryDumpStated disabled; a device in EDL also opens the Download plugin.
                     if (e.Device.DeviceMode != DeviceMode.MEMORYDUMP)
                     {
                         this.OnMemoryDumpCompleted();
                     }
-                    else if (e.Device.DeviceMode == DeviceMode.EDL)
+                    if (e.Device.DeviceMode == DeviceMode.EDL)
                     {
                         FirePluginClickEvent("Download");
                     }
@@ -2059,7 +2063,7 @@ namespace Talvavan.PCATApp
                 e.CloseReason, this.closeReason));
 
             // The closeReason decides the prompt. AUTO_CRASH_COLLECTION_COMPLETED always cancels
-            // the close. The device and protocol error dialogs cancel unless they return Abort. A
+            // the close. The device and protocol error dialogs cancel unless they return OK. A
             // declined QUTS close request resets the reason to NORMAL_CLOSE so the next close asks
             // normally.
             switch (this.closeReason)
@@ -2090,7 +2094,7 @@ namespace Talvavan.PCATApp
                 case Talvavan.CommonUtils.StartCloseReason.DEVICE_NOT_FOUND:
                     if (QcDialogWindow.ShowDialog("Error", string.Format("Device handle - " +
                         Utils.DecimalToHex(this.cliManager.commandLineArguments.DeviceHandle) + " not found. Please verify the device in QUTSStatus"),
-                        QcDialogWindow.MessageBoxButtons.OK) != DialogResult.Abort)
+                        QcDialogWindow.MessageBoxButtons.OK) != DialogResult.OK)
                     {
                         e.Cancel = true;
                         return;
@@ -2101,7 +2105,7 @@ namespace Talvavan.PCATApp
                 case StartCloseReason.PROTOCOL_NOT_FOUND:
                     if (QcDialogWindow.ShowDialog("Error", String.Format("PCATApp doesn't recognize the chipset. Please verify protocol handle - " +
                        Utils.DecimalToHex(this.cliManager.commandLineArguments.ProtocolHandle) + " in QUTSStatus")
-                       , QcDialogWindow.MessageBoxButtons.OK) != DialogResult.Abort)
+                       , QcDialogWindow.MessageBoxButtons.OK) != DialogResult.OK)
                     {
                         e.Cancel = true;
                         return;

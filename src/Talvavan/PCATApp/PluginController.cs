@@ -37,9 +37,9 @@ namespace Talvavan.PCATApp
                 // startup folder is already set here.
                 InitializeModules(pluginPath);
 
-                // If composition failed, Plugins is null and this line throws. The catch below
-                // then logs it and reports a load failure with an empty plugin name.
-                Plugins.ToList().ForEach(plugin => 
+                // If composition failed, Plugins is null and there is nothing to initialize;
+                // InitializeModules has logged the failure.
+                Plugins?.ToList().ForEach(plugin => 
                 {
                     // This is set before Initialize runs, so if Initialize throws, the error
                     // message names this plugin.

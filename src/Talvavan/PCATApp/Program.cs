@@ -102,8 +102,9 @@ namespace Talvavan.PCATApp
                     * */
                 if (versionInfo == null || String.IsNullOrEmpty(versionInfo.Version))
                 {
-                    // If versionInfo is null, this call throws and the outer catch handles it.
-                    // Only an empty version is replaced with UNKNOWN.
+                    // A missing versionInfo is made here, so both a null and an empty version
+                    // become UNKNOWN.
+                    versionInfo = versionInfo ?? new SoftwareInfo();
                     versionInfo.SetVersion("UNKNOWN");
                 }
 
@@ -173,10 +174,9 @@ namespace Talvavan.PCATApp
                             //Provide a unique identifier for the message being sent between PCAT's(2 because, int value '1' is already used in InstanceController)
                             communicationStructure.dwData = new IntPtr(2);
 
-                            // The length includes the terminating null. The count equals the byte
-                            // count only when every character converts to a single ANSI byte.
-                            communicationStructure.cbData = communicationDataJsonString.Length + 1;
-                            // This unmanaged ANSI buffer is not released in the shown code.
+                            // The length is the ANSI byte count, with the terminating null.
+                            communicationStructure.cbData = System.Text.Encoding.Default.GetByteCount(communicationDataJsonString) + 1;
+                            // This unmanaged ANSI buffer is freed once SendMessage returns.
                             communicationStructure.lpData = Marshal.StringToHGlobalAnsi(communicationDataJsonString);
 
                             //Set value of communication structure in pointer
@@ -187,6 +187,7 @@ namespace Talvavan.PCATApp
 
                             //Send message to the found PCAT window with execution details and exit.
                             InstanceController.InstanceController.SendMessage(deviceHandleWindow, InstanceController.InstanceController.WM_COPYDATA, IntPtr.Zero, communicationData);
+                            Marshal.FreeHGlobal(communicationStructure.lpData);
 
                             Logger.LogInfo($"Communication data sent to PCAT window - {deviceHandleWindow}, exiting application now");
                         }

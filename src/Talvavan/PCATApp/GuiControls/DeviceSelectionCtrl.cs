@@ -279,14 +279,17 @@ namespace Talvavan.PCATApp.GuiControls
               {
                 // Device selected on PCAT GUI
                 IsProgrammaticChange = false;
-                string Error = string.Empty;
                 // Protocol handle 0 makes ConnectDevice take whatever chip name the row already
-                // shows.
-                ConnectDevice(e.Device.DeviceHandle, 0, out Error);
-                if (!string.IsNullOrWhiteSpace(Error))
+                // shows. It waits and sleeps, so it runs on a worker thread, off the UI thread and
+                // outside the lock.
+                Task.Run(() =>
                 {
-                  LogActivityLog($"Failed to connect device - {e.Device.Description}", "ERROR");
-                }
+                  ConnectDevice(e.Device.DeviceHandle, 0, out string Error);
+                  if (!string.IsNullOrWhiteSpace(Error))
+                  {
+                    LogActivityLog($"Failed to connect device - {e.Device.Description}", "ERROR");
+                  }
+                });
               }
               break;
           }
@@ -317,7 +320,7 @@ namespace Talvavan.PCATApp.GuiControls
 
       DataGridViewComboBoxCell chipnameCell = new DataGridViewComboBoxCell();
       DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
-      if (device.ChipNames.Count >= 1)
+      if (device.ChipNames.Count > 1)
       {
         chipnameCell.FlatStyle = FlatStyle.Flat;
         chipnameCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
@@ -330,7 +333,7 @@ namespace Talvavan.PCATApp.GuiControls
       {
         cell2.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
         cell2.ValueType = typeof(string);
-        cell2.Value = "Unknown";
+        cell2.Value = device.ChipNames.Count == 1 ? device.ChipNames[0] : "Unknown";
       }
 
 
@@ -376,7 +379,9 @@ namespace Talvavan.PCATApp.GuiControls
       // Commits any pending combo-box edit so the values read below are current.
       dataGridDevices.EndEdit();
 
-      if (ButtonConnect.Text.Equals("CONNECT"))
+      // A refresh can clear the selection while CONNECT stays enabled; then there is nothing to
+      // connect.
+      if (ButtonConnect.Text.Equals("CONNECT") && dataGridDevices.SelectedRows.Count > 0)
       {
         if (dataGridDevices.SelectedRows[0].Cells["deviceType"].Value != null)
         {
@@ -655,7 +660,7 @@ namespace Talvavan.PCATApp.GuiControls
               if (!string.IsNullOrWhiteSpace(chipName))
               {
                 //update combobox value
-                comboBox.Value = comboBox.Items.Cast<string>().Where(x => x.Equals(chipName)).FirstOrDefault();
+                SetControlProperty(dataGridDevices, () => { comboBox.Value = comboBox.Items.Cast<string>().Where(x => x.Equals(chipName)).FirstOrDefault(); });
                 status = true;
                 break;
               }
@@ -690,13 +695,16 @@ namespace Talvavan.PCATApp.GuiControls
           if (prevDevice.IsConnectedToPCAT) //does attempt to reconnect for 3 (internal) times
             break;
 
-          //3. select device on the menu
-          dataGridDevices.ClearSelection();
-          dataGridDevices.CurrentCell = row.Cells[0];
-          dataGridDevices.Rows[row.Index].Selected = true;
+          //3. select device on the menu, on the UI thread
+          SetControlProperty(dataGridDevices, () =>
+          {
+            dataGridDevices.ClearSelection();
+            dataGridDevices.CurrentCell = row.Cells[0];
+            dataGridDevices.Rows[row.Index].Selected = true;
+          });
           //Here the new event is triggered which will update the DeviceType auto.
           Thread.Sleep(3000);
-          ButtonConnect.PerformClick();
+          SetControlProperty(ButtonConnect, () => { ButtonConnect.PerformClick(); });
         }
 
         //4. wait for device connection to finish
@@ -708,7 +716,7 @@ namespace Talvavan.PCATApp.GuiControls
       catch (Exception ex)
       {
         Logger.LogException(ex, $"Exception in ConnectDevice()");
-
+        errorMessage = ex.Message;
       }
       return status;
     }
