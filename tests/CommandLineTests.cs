@@ -21,7 +21,7 @@ namespace PCATApp.Tests
         [Fact]
         public void SilentModeConnectsTheDeviceAndOpensTheAddOn()
         {
-            // The silent connect runs on a worker thread: the window is only touched on its own.
+            // The silent connect runs on a worker thread: the window is only touched on its own thread.
             Control.CheckForIllegalCrossThreadCalls = true;
             try
             {
@@ -60,7 +60,7 @@ namespace PCATApp.Tests
 
             bool connected = false;
             string error = null;
-            // The automation call comes from a worker thread: the grid is only touched on its own.
+            // The automation call comes from a worker thread: the grid is only touched on its own thread.
             Control.CheckForIllegalCrossThreadCalls = true;
             try
             {
