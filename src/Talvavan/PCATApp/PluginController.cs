@@ -45,7 +45,17 @@ namespace Talvavan.PCATApp
                     // message names this plugin.
                     pluginName = plugin?.Metadata?.PluginName;
 
-                    plugin.Value?.Initialize(handle);
+                    // A plugin whose Initialize throws is reported here, so the plugins after it
+                    // in the list are still initialized.
+                    try
+                    {
+                        plugin.Value?.Initialize(handle);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.LogException(ex, "Exception in PluginController()");
+                        handle?.ActivityLog("Failed to load assembly - " + pluginName, "ERROR", true);
+                    }
                 } );
             }
             catch (Exception ex)
@@ -66,8 +76,7 @@ namespace Talvavan.PCATApp
                     Logger.LogException(ex, "Exception in PluginController()");
                 }
 
-                // A failure in any plugin stops initialization of the plugins after it in the
-                // list.
+                // Only a failure outside the try in the loop stops the plugins after it.
                 handle?.ActivityLog("Failed to load assembly - " + pluginName, "ERROR", true);
             }
         }
