@@ -209,7 +209,7 @@ namespace PCATApp.GuiControls
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Settings";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Settings_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Properties_FormClosing);
             this.PanelTop.ResumeLayout(false);
             this.PanelTop.PerformLayout();
             this.QcPanelBuildInfo.ResumeLayout(false);

@@ -67,7 +67,7 @@ namespace PCATApp.GuiControls
             Close();
         }
 
-        private void Settings_FormClosing(object sender, FormClosingEventArgs e)
+        private void Properties_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closes with no reason are cancelled; the user, the owner form, the application's exit
             // and the system's shutdown close it.

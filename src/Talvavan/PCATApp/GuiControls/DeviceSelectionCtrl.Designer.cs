@@ -28,7 +28,7 @@ namespace Talvavan.PCATApp.GuiControls
       this.selectDevice = new System.Windows.Forms.DataGridViewCheckBoxColumn();
       this.deviceDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
       this.deviceType = new System.Windows.Forms.DataGridViewComboBoxColumn();
-      this.chipName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+      this.serialNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
       this.adbSerialNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
       this.QcMenuStripProperties = new Talvavan.ObviroControls.QcMenuStrip();
       this.ToolStripMenuItemProperties = new System.Windows.Forms.ToolStripMenuItem();
@@ -60,7 +60,7 @@ namespace Talvavan.PCATApp.GuiControls
             this.selectDevice,
             this.deviceDescription,
             this.deviceType,
-            this.chipName,
+            this.serialNumber,
             this.adbSerialNumber});
       this.dataGridDevices.ContextMenuStrip = this.QcMenuStripProperties;
       dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
@@ -141,18 +141,18 @@ namespace Talvavan.PCATApp.GuiControls
       this.deviceType.Name = "deviceType";
       this.deviceType.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       // 
-      // chipName
+      // serialNumber
       // 
-      this.chipName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
+      this.serialNumber.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
       dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle5.Font = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       dataGridViewCellStyle5.Padding = new System.Windows.Forms.Padding(10, 0, 0, 0);
-      this.chipName.DefaultCellStyle = dataGridViewCellStyle5;
-      this.chipName.HeaderText = "QC SERIAL ID";
-      this.chipName.Name = "chipName";
-      this.chipName.ReadOnly = true;
-      this.chipName.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-      this.chipName.Width = 114;
+      this.serialNumber.DefaultCellStyle = dataGridViewCellStyle5;
+      this.serialNumber.HeaderText = "QC SERIAL ID";
+      this.serialNumber.Name = "serialNumber";
+      this.serialNumber.ReadOnly = true;
+      this.serialNumber.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+      this.serialNumber.Width = 114;
       // 
       // adbSerialNumber
       // 
@@ -279,7 +279,7 @@ namespace Talvavan.PCATApp.GuiControls
     private System.Windows.Forms.DataGridViewCheckBoxColumn selectDevice;
     private System.Windows.Forms.DataGridViewTextBoxColumn deviceDescription;
     private System.Windows.Forms.DataGridViewComboBoxColumn deviceType;
-    private System.Windows.Forms.DataGridViewTextBoxColumn chipName;
+    private System.Windows.Forms.DataGridViewTextBoxColumn serialNumber;
     private System.Windows.Forms.DataGridViewTextBoxColumn adbSerialNumber;
     private Talvavan.ObviroControls.QcMenuStrip QcMenuStripProperties;
     private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemProperties;

@@ -315,11 +315,11 @@ namespace Talvavan.PCATApp.GuiControls
 
       DataGridViewCell dgvCellSelect = new DataGridViewCheckBoxCell();
 
-      DataGridViewCell cell1 = new DataGridViewTextBoxCell();
-      cell1.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
+      DataGridViewCell descriptionCell = new DataGridViewTextBoxCell();
+      descriptionCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
       DataGridViewComboBoxCell chipnameCell = new DataGridViewComboBoxCell();
-      DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
+      DataGridViewTextBoxCell chipnameTextCell = new DataGridViewTextBoxCell();
       if (device.ChipNames.Count > 1)
       {
         chipnameCell.FlatStyle = FlatStyle.Flat;
@@ -331,23 +331,23 @@ namespace Talvavan.PCATApp.GuiControls
       }
       else
       {
-        cell2.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        cell2.ValueType = typeof(string);
-        cell2.Value = device.ChipNames.Count == 1 ? device.ChipNames[0] : "Unknown";
+        chipnameTextCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        chipnameTextCell.ValueType = typeof(string);
+        chipnameTextCell.Value = device.ChipNames.Count == 1 ? device.ChipNames[0] : "Unknown";
       }
 
 
-      DataGridViewCell cell3 = new DataGridViewTextBoxCell();
-      cell3.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-      DataGridViewCell cell4 = new DataGridViewTextBoxCell();
-      cell4.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+      DataGridViewCell serialNumberCell = new DataGridViewTextBoxCell();
+      serialNumberCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+      DataGridViewCell adbSerialNumberCell = new DataGridViewTextBoxCell();
+      adbSerialNumberCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
-      cell1.Value = device.Description;
-      cell3.Value = !string.IsNullOrWhiteSpace(device.SerialNumber) ? device.SerialNumber.ToUpper() : "Unknown";
-      cell4.Value = !string.IsNullOrWhiteSpace(device.AdbSerialNumber) ? device.AdbSerialNumber.ToUpper() : "Unknown";
+      descriptionCell.Value = device.Description;
+      serialNumberCell.Value = !string.IsNullOrWhiteSpace(device.SerialNumber) ? device.SerialNumber.ToUpper() : "Unknown";
+      adbSerialNumberCell.Value = !string.IsNullOrWhiteSpace(device.AdbSerialNumber) ? device.AdbSerialNumber.ToUpper() : "Unknown";
 
       row.Cells.Add(dgvCellSelect);
-      row.Cells.Add(cell1);
+      row.Cells.Add(descriptionCell);
       // A combo box is used only when the device already has more than one chip name; otherwise
       // the text cell is used.
       if (device.ChipNames.Count > 1)
@@ -356,10 +356,10 @@ namespace Talvavan.PCATApp.GuiControls
       }
       else
       {
-        row.Cells.Add(cell2);
+        row.Cells.Add(chipnameTextCell);
       }
-      row.Cells.Add(cell3);
-      row.Cells.Add(cell4);
+      row.Cells.Add(serialNumberCell);
+      row.Cells.Add(adbSerialNumberCell);
       row.Tag = device.DeviceHandle;
       // Styling is applied before the row is added, so a device held by another instance appears
       // greyed straight away.
