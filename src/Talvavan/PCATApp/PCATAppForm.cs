@@ -1128,7 +1128,7 @@ namespace Talvavan.PCATApp
                     this.cliManager.executionMode = cliDataReceived.ExecutionMode;
                     this.cliManager.commandLineArguments = cliDataReceived.CommandLineArguments;
 
-                    this.ActivityLog("Received Data: " + receivedData.ToString(), "ERROR", true);
+                    this.ActivityLog("Received Data: " + receivedData, "ERROR", true);
                     DeviceCallbackServices.OnDataReceived?.Invoke();
                 }
             }
@@ -1153,14 +1153,14 @@ namespace Talvavan.PCATApp
                     clientSize.Height >= RESIZE_HANDLE_SIZE)
                 {
 
-                    m.Result = new IntPtr(!this.IsMirrored ? (int)HTBOTTOMRIGHT : (int)HTBOTTOMLEFT);
+                    m.Result = new IntPtr(!this.IsMirrored ? HTBOTTOMRIGHT : HTBOTTOMLEFT);
                 }
 
                 else if (ptClient.X <= RESIZE_HANDLE_SIZE &&
                     ptClient.Y >= clientSize.Height - RESIZE_HANDLE_SIZE &&
                     clientSize.Height >= RESIZE_HANDLE_SIZE)
                 {
-                    m.Result = new IntPtr(!this.IsMirrored ? (int)HTBOTTOMLEFT : (int)HTBOTTOMRIGHT);
+                    m.Result = new IntPtr(!this.IsMirrored ? HTBOTTOMLEFT : HTBOTTOMRIGHT);
                 }
 
                 else if (ptClient.X <= RESIZE_HANDLE_SIZE &&
@@ -1168,14 +1168,14 @@ namespace Talvavan.PCATApp
                     clientSize.Height >= RESIZE_HANDLE_SIZE)
                 {
 
-                    m.Result = new IntPtr(!this.IsMirrored ? (int)HTTOPLEFT : (int)HTTOPRIGHT);
+                    m.Result = new IntPtr(!this.IsMirrored ? HTTOPLEFT : HTTOPRIGHT);
                 }
 
                 else if (ptClient.X >= clientSize.Width - RESIZE_HANDLE_SIZE &&
                     ptClient.Y <= RESIZE_HANDLE_SIZE &&
                     clientSize.Height >= RESIZE_HANDLE_SIZE)
                 {
-                    m.Result = new IntPtr(!this.IsMirrored ? (int)HTTOPRIGHT : (int)HTTOPLEFT);
+                    m.Result = new IntPtr(!this.IsMirrored ? HTTOPRIGHT : HTTOPLEFT);
                 }
 
                 else if (ptClient.Y <= RESIZE_HANDLE_SIZE && clientSize.Height >= RESIZE_HANDLE_SIZE)
@@ -1851,7 +1851,7 @@ namespace Talvavan.PCATApp
                 this.LabelPluginViewer.Text = "         " + pluginButton.Text;
                 this.deviceSelectionCtrl.Visible = false;
 
-                this.pluginCtrlForm = (UserControl)
+                this.pluginCtrlForm =
                     this.GetPluginControl<IPluginModule>(pluginButton.Tag?.ToString()??pluginButton.Text);
 
                 if (this.pluginCtrlForm == null)

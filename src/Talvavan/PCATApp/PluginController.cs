@@ -62,10 +62,8 @@ namespace Talvavan.PCATApp
             {
                 // ReflectionTypeLoadException hides the real causes in LoaderExceptions, so each
                 // one is logged separately.
-                if (ex is System.Reflection.ReflectionTypeLoadException)
+                if (ex is System.Reflection.ReflectionTypeLoadException loadEx)
                 {
-                    var loadEx = ex as System.Reflection.ReflectionTypeLoadException;
-
                     foreach (var exception in loadEx.LoaderExceptions)
                     {
                         Logger.LogException(exception, "ReflectionTypeLoadException in PluginController()");

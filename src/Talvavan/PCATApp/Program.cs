@@ -114,7 +114,7 @@ namespace Talvavan.PCATApp
                 // Each part of the QUTS product chain may be missing, so any missing part is
                 // logged as UNKNOWN.
                 Logger.LogInfo("**************** Starting Product Configuration Assistant Tool, HostName - " + Environment.MachineName +
-                    ", Version - " + versionInfo.Version.ToString() + ", QUTS Info - " + (cliManager.QUTSInfo?.Products?.FirstOrDefault()?.Name?.ToUpper() ?? "UNKNOWN") + " v" + (cliManager.QUTSInfo?.Products?.FirstOrDefault()?.InstalledVersion?.Version ?? "UNKNOWN") + " ****************");
+                    ", Version - " + versionInfo.Version + ", QUTS Info - " + (cliManager.QUTSInfo?.Products?.FirstOrDefault()?.Name?.ToUpper() ?? "UNKNOWN") + " v" + (cliManager.QUTSInfo?.Products?.FirstOrDefault()?.InstalledVersion?.Version ?? "UNKNOWN") + " ****************");
 
                 Logger.LogInfo(@"QUTS Information - " + (cliManager.QUTSInfo?.Products?.FirstOrDefault()?.Name?.ToUpper() ?? "UNKNOWN") + " v" + (cliManager.QUTSInfo?.Products?.FirstOrDefault()?.InstalledVersion?.Version ?? "UNKNOWN"));
 
@@ -126,7 +126,7 @@ namespace Talvavan.PCATApp
 
                 TelematicsManager.PrimitiveData.HostName = Environment.MachineName;
                 TelematicsManager.PrimitiveData.ProcessId = Process.GetCurrentProcess().Id;
-                TelematicsManager.PrimitiveData.Version = (versionInfo?.Version)?.ToString();
+                TelematicsManager.PrimitiveData.Version = versionInfo?.Version;
                 TelematicsManager.PrimitiveData.Status = true;
                 TelematicsManager.PrimitiveData.Response = "NO ERROR";
 

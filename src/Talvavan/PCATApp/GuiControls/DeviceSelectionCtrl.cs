@@ -141,7 +141,7 @@ namespace Talvavan.PCATApp.GuiControls
               {
                 // Every row's Tag must hold a boxed long device handle. A row with any other Tag
                 // makes this cast throw, and the catch below logs it.
-                DataGridViewRow existingRow = dataGridDevices.Rows.Cast<DataGridViewRow>().ToList<DataGridViewRow>().Where(r => ((long)r.Tag == e.Device.DeviceHandle)).Select(x => x).FirstOrDefault();
+                DataGridViewRow existingRow = dataGridDevices.Rows.Cast<DataGridViewRow>().ToList<DataGridViewRow>().Where(r => ((long)r.Tag == e.Device.DeviceHandle)).FirstOrDefault();
                 // A duplicate DEVICE_AVAILABLE for a handle already listed is ignored.
                 if (existingRow == null)
                 {
@@ -158,7 +158,7 @@ namespace Talvavan.PCATApp.GuiControls
             case Talvavan.CommonUtils.QutsRefreshStatus.DEVICE_UNAVAILABLE:
               if (e.Device != null)
               {
-                DataGridViewRow row = dataGridDevices.Rows.Cast<DataGridViewRow>().ToList<DataGridViewRow>().Where(r => ((long)r.Tag == e.Device.DeviceHandle)).Select(x => x).FirstOrDefault();
+                DataGridViewRow row = dataGridDevices.Rows.Cast<DataGridViewRow>().ToList<DataGridViewRow>().Where(r => ((long)r.Tag == e.Device.DeviceHandle)).FirstOrDefault();
 
                 if (row != null)
                 {
@@ -244,7 +244,7 @@ namespace Talvavan.PCATApp.GuiControls
                   // If the name is already shown in the text or listed in the combo box, the cell
                   // is left unchanged.
                   if (row.Cells[2].GetType().Name.Equals("DataGridViewTextBoxCell")
-                    && ((DataGridViewTextBoxCell)row.Cells[2])?.Value.ToString().Contains(chipsetName) == true)
+                    && row.Cells[2].Value.ToString().Contains(chipsetName))
                     return;
                   else if (row.Cells[2].GetType().Name.Equals("DataGridViewComboBoxCell")
                     && ((DataGridViewComboBoxCell)row.Cells[2])?.Items.Contains(chipsetName) == true)
@@ -544,7 +544,6 @@ namespace Talvavan.PCATApp.GuiControls
             {
               row.Cells["selectDevice"].Value = true;
               Logger.LogDebug($"Selected Device - {dataGridDevices.SelectedRows[0].Cells["deviceDescription"].Value}");
-              device = new QutsDevice();
               device = DeviceManagerInterface.DeviceManagerInterface.Devices.Where(d => d.DeviceHandle == (long)row.Tag).FirstOrDefault();
             }
           }
