@@ -172,7 +172,7 @@ namespace Talvavan.PCATApp
                             InstanceController.InstanceController.COPYDATASTRUCT communicationStructure = new InstanceController.InstanceController.COPYDATASTRUCT();
 
                             //Provide a unique identifier for the message being sent between PCAT's(2 because, int value '1' is already used in InstanceController)
-                            communicationStructure.dwData = new IntPtr(2);
+                            communicationStructure.dwData = new IntPtr((int)InstanceController.InstanceController.CopyDataMessagesEnum.RECEIVE_CLI_DATA);
 
                             // The length is the ANSI byte count, with the terminating null.
                             communicationStructure.cbData = System.Text.Encoding.Default.GetByteCount(communicationDataJsonString) + 1;
